@@ -41,11 +41,11 @@ public class DuskEntityReplacementDefinition_ButlerEnemyAI : DuskEnemyReplacemen
     /// Writes this pack onto one spawned Butler. Each override is guarded separately, so one unset
     /// field never blocks the others.
     /// </summary>
-    protected override void ApplyTyped(ButlerEnemyAI ButlerEnemyAI)
+    protected override void ApplyTyped(ButlerEnemyAI enemyAI)
     {
         // The search includes the passed object itself as well as its children. Every write below
         // goes to the component it returns.
-        ButlerEnemyAI butlerEnemyAI = ButlerEnemyAI.gameObject.GetComponentInChildren<ButlerEnemyAI>();
+        ButlerEnemyAI butlerEnemyAI = enemyAI.gameObject.GetComponentInChildren<ButlerEnemyAI>();
         if(footsteps.Length > 0)
         {
             // Array assignment copies the reference, so the monster and this asset share one

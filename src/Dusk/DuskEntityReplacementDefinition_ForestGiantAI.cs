@@ -29,12 +29,12 @@ public class DuskEntityReplacementDefinition_ForestGiantAI : DuskEnemyReplacemen
     /// <summary>
     /// Writes this pack onto one spawned giant. Every override is optional and checked on its own.
     /// </summary>
-    protected override void ApplyTyped(ForestGiantAI ForestGiantAI)
+    protected override void ApplyTyped(ForestGiantAI enemyAI)
     {
 
         // The search includes the passed object itself. All writes below go to the component it
         // returns.
-        ForestGiantAI forestGiantAI = ForestGiantAI.gameObject.GetComponentInChildren<ForestGiantAI>();
+        ForestGiantAI forestGiantAI = enemyAI.gameObject.GetComponentInChildren<ForestGiantAI>();
         // A source's clip is replaced only when the source already has a clip and a replacement is
         // given.
         if (forestGiantAI.farWideSFX.clip != null && potentialFarWideSFX != null)

@@ -38,12 +38,12 @@ public class DuskEntityReplacementDefinition_PufferAI : DuskEnemyReplacementDefi
     /// Writes this pack onto one spawned Puffer. Each field is checked on its own, so a partial
     /// pack is fine.
     /// </summary>
-    protected override void ApplyTyped(PufferAI PufferAI)
+    protected override void ApplyTyped(PufferAI enemyAI)
     {
 
         // The search includes the passed object itself. All writes below go to the component it
         // returns.
-        PufferAI pufferAI = PufferAI.gameObject.GetComponentInChildren<PufferAI>();
+        PufferAI pufferAI = enemyAI.gameObject.GetComponentInChildren<PufferAI>();
         if (footstepsSFX.Length > 0)
         {
             // The array is assigned by reference, so the monster and this asset share one array.
